@@ -507,6 +507,7 @@ public class CarParkGameRule : MonoBehaviour
         uiCtrl.FreashGoodData(" " + ((GoodTriger)note.sender).totleGoods + " t");
         if (nowGoods == 0 && !isFail)
         {
+            Invoke("ShowGoodLoseOver", 1.5f);
         }
     }
 
@@ -901,6 +902,7 @@ public class CarParkGameRule : MonoBehaviour
 
     public void OnNextLevel()
     {
+        TimeManager.scale = 1;
         // After the last level the game returns to the cover. When the next level belongs to
         // another scene, nowlevel is not advanced here.
         if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1) == null)

@@ -1,0 +1,8 @@
+namespace GameDataEditor
+{
+    public class GDECarData
+    {
+        public float handl;
+        public float speed;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LoaderArea : MonoBehaviour
+{
+    public PitArea pitArea;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SnowClearer : MonoBehaviour
+{
+    public CarParkGameRule gameRule;
+    public bool shovelFull;
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's Renderer: nothing is drawn here.
+namespace UnityEngine;
+
+public class Renderer : Component
+{
+    public Material material = new Material();
+}

@@ -1,0 +1,10 @@
+// Stand-in for Unity's Vector2.
+namespace UnityEngine;
+
+public record struct Vector2(float x, float y)
+{
+    public override string ToString()
+    {
+        return "(" + x + ", " + y + ")";
+    }
+}
