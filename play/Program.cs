@@ -33,9 +33,9 @@ public static class Program
             {
                 global::Main.Sington().GetUserData().nowcar = args[++i];
             }
-            else
+            else if (args[i] == "--editor")
             {
-                GameScene.editor = args[i] == "--editor";
+                GameScene.editor = true;
             }
         }
         Prefabs.Register();

@@ -31,7 +31,7 @@ public static class Show
             Vehicle(rule.userDigger);
             Vehicle(rule.userLoader);
         }
-        Console.WriteLine("money " + global::Main.Sington().GetUserData().money + ", level " + global::Main.Sington().GetUserData().nowlevel
+        Console.WriteLine("money " + global::Main.Sington().GetUserData().money + ", now level " + global::Main.Sington().GetUserData().nowlevel
             + string.Concat(Enumerable.Range(1, 3).Select(n => global::Main.Sington().GetNowLevelData(n))
                 .Select((data, i) => "; level " + (i + 1) + ": " + data.nowStars + " stars" + (data.isunlcok ? ", unlocked" : ""))));
     }
