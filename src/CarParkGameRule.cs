@@ -422,10 +422,10 @@ public class CarParkGameRule : MonoBehaviour
     {
         if (!EditorLevel)
         {
-            // The countdown runs only while the truck or the digger can be driven, so intros,
-            // unloading and frozen states do not use up time. An editor level counts up instead
-            // and never times out.
-            if (time > 0 && (userCar.canControl || userDigger.canControl))
+            // The countdown runs only while the truck or the digger can be driven and the level
+            // is not won, so intros, unloading, frozen states and the win's delay do not use up
+            // time. An editor level counts up instead and never times out.
+            if (time > 0 && !hasWin && (userCar.canControl || userDigger.canControl))
             {
                 time -= Time.deltaTime;
             }
