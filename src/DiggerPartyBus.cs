@@ -18,7 +18,7 @@ public class DiggerPartyBus : MonoBehaviour {
     {
         GameDataEditor.GDECarData carData;
         // The check below skips both a missing car record and an object without the controller.
-        Main.Sington().GetGameDate().TryGetCustom(CarName, out carData);
+        Main.Sington().GetGameData().TryGetCustom(CarName, out carData);
         if (carData != null && GetComponent<RCCCarControllerV2>() != null)
         {
             GetComponent<RCCCarControllerV2>().steerAngle = carData.handl;

@@ -33,7 +33,7 @@ public class Main
         return level <= levels.Count ? levels[level - 1] : null;
     }
 
-    public DataManager GetGameDate()
+    public DataManager GetGameData()
     {
         return gameData;
     }
