@@ -16,7 +16,7 @@ public class DiggerPartyBus : MonoBehaviour {
 
     public void FreashPartyBusSurface()
     {
-        GameDataEditor.GDECarData carData;
+        GDECarData carData;
         // The check below skips both a missing car record and an object without the controller.
         Main.Sington().GetGameData().TryGetCustom(CarName, out carData);
         if (carData != null && GetComponent<RCCCarControllerV2>() != null)
