@@ -226,7 +226,7 @@ public class CarParkGameRule : MonoBehaviour
 
     public void Check()
     {
-        if (userLoader.GetComponent<RCCCarControllerV2>().canControl)
+        if (userLoader.canControl)
         {
             NotificationCenter.DefaultCenter.PostNotification(this, "hideTips");
         }
@@ -244,7 +244,7 @@ public class CarParkGameRule : MonoBehaviour
     {
         GameObject digger = GameObject.Instantiate(Resources.Load("Bus/" + Main.Sington().GetUserData().nowcar)) as GameObject;
         userDigger = digger.GetComponent<RCCCarControllerV2>();
-        DiggerMapPoint = userDigger.transform.GetComponent<MiniMapPoint>();
+        DiggerMapPoint = userDigger.GetComponent<MiniMapPoint>();
     }
 
     //卡车的载具配置
@@ -270,8 +270,8 @@ public class CarParkGameRule : MonoBehaviour
     {
         GameObject loader = GameObject.Instantiate(Resources.Load("Bus/" + Main.Sington().GetUserData().nowcar)) as GameObject;
         userLoader = loader.GetComponent<RCCCarControllerV2>();
-        loaderAutoLoad = loader.gameObject.GetComponent<LoaderAutoLoad>();
-        loaderSnowClearer = loader.gameObject.GetComponent<SnowClearer>();
+        loaderAutoLoad = loader.GetComponent<LoaderAutoLoad>();
+        loaderSnowClearer = loader.GetComponent<SnowClearer>();
         loaderSnowClearer.gameRule = this;
         loaderShovelArea = loader.GetComponentInChildren<LoaderArea>();
 
@@ -281,7 +281,7 @@ public class CarParkGameRule : MonoBehaviour
 
         userLoader.canControl = true;
 		userCar.canControl = false;
-        userLoaderMapPoint = loader.gameObject.GetComponent<MiniMapPoint>();
+        userLoaderMapPoint = loader.GetComponent<MiniMapPoint>();
 
         uiCtrl.InitLoaderSlider();
         LoaderBeginClearMission(null);
@@ -384,8 +384,8 @@ public class CarParkGameRule : MonoBehaviour
         Debug.Log("Show " + tipPrefabName);
 		if (Main.Sington().GetUserData().nowlevel == targetLevel)
         {
-            GameObject tip1 = GameObject.Instantiate(Resources.Load(tipPrefabName)) as GameObject;
-            tip1.name = tipPrefabName;
+            GameObject tip = GameObject.Instantiate(Resources.Load(tipPrefabName)) as GameObject;
+            tip.name = tipPrefabName;
         }
     }
 
@@ -468,7 +468,7 @@ public class CarParkGameRule : MonoBehaviour
 
         userCar.canControl = false;
         Rigidbody rigd = userCar.GetComponent<Rigidbody>();
-        userCar.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        rigd.velocity = Vector3.zero;
         // All position and rotation axes are frozen, so physics can no longer move the truck once
         // a park or a win is reached.
         rigd.constraints = RigidbodyConstraints.FreezeRotationX
@@ -477,7 +477,7 @@ public class CarParkGameRule : MonoBehaviour
             | RigidbodyConstraints.FreezePositionX
             | RigidbodyConstraints.FreezePositionY
             | RigidbodyConstraints.FreezePositionZ;
-        userCar.GetComponent<RCCCarControllerV2>().speed = 0.0f;
+        userCar.speed = 0.0f;
     }
 
     void OutSide(NotificationCenter.Notification note)
@@ -774,7 +774,7 @@ public class CarParkGameRule : MonoBehaviour
         // The time bonus is the whole seconds left times two. For example, 37.8 s left gives 37
         // and 74 coins, on top of any star coins.
         uiCtrl.SetWinInfo(moneyAddNow, (int)time * 2, "x" + addStar, "x" + ((int)time).ToString(),
-            "x" + Main.Sington().GetNowLevelData(level).money, "x2"); ;
+            "x" + Main.Sington().GetNowLevelData(level).money, "x2");
         Main.Sington().GetUserData().money += moneyAddNow + ((int)time * 2);
 
 
@@ -979,7 +979,7 @@ public class CarParkGameRule : MonoBehaviour
     }
 
 
-    public void HideArrow(NotificationCenter.Notification noe)
+    public void HideArrow(NotificationCenter.Notification note)
     {
         arrowTrigger.GetArrowComponent.followtarget = null;
         arrowTrigger.GetArrowComponent.target = null;
